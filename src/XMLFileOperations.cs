@@ -116,8 +116,8 @@ namespace CaloriesCalculator
         /// </summary>
         public static void ReadRecords()
         {
-            // Any read error is ignored, leaving the table with whatever rows loaded before it
-            // failed.
+            // A read error drops the table, so WriteRecords returns false instead of rewriting the
+            // file without the records that did not load.
             try
             {
                 if (File.Exists(K_FILE_NAME))
@@ -127,7 +127,7 @@ namespace CaloriesCalculator
             }
             catch
             {
-
+                patientRecords = null;
             }
         }
 

@@ -73,6 +73,11 @@ namespace CaloriesCalculator.Tests
             XElement[] lRecords = Records();
             Assert.Equal(new[] { "1", "2" }, lRecords.Select(r => (string)r.Element(TableColumns.K_PK_ID)));
             Assert.Equal(new[] { "John", "Ann" }, lRecords.Select(r => (string)r.Element(TableColumns.K_FIRSTNAME)));
+
+            string lUnreadable = File.ReadAllText(XMLFileOperations.K_FILE_NAME).Replace(">64<", ">sixty-four<");
+            File.WriteAllText(XMLFileOperations.K_FILE_NAME, lUnreadable);
+            Assert.Contains("Record not saved", Run(K_JOHN));
+            Assert.Equal(lUnreadable, File.ReadAllText(XMLFileOperations.K_FILE_NAME));
         }
 
         [Fact]
